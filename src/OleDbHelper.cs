@@ -27,18 +27,19 @@ using System.Data.OleDb;
             OleDbConnection connection = new OleDbConnection();
             connection.ConnectionString = ConnectionString;
             connection.Open();
-            OleDbCommand command = new OleDbCommand(sqlStr, connection);
-            // Returns true only when at least one row was affected. A statement that matches no
-            // rows returns false.
-            if (command.ExecuteNonQuery() > 0)
+            try
             {
-                connection.Close();
-                return true;
+                OleDbCommand command = new OleDbCommand(sqlStr, connection);
+                // Returns true only when at least one row was affected. A statement that matches no
+                // rows returns false.
+                if (command.ExecuteNonQuery() > 0)
+                    return true;
+                else
+                    return false;
             }
-            else
+            finally
             {
                 connection.Close();
-                return false;
             }
         }
         public bool IsQueryEmpty(string sqlStr)
