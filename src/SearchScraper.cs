@@ -50,16 +50,14 @@ public sealed class SearchScraper
         {
             string joined = string.Empty;
             Regex regex = new Regex(pattern);
-            foreach (
-                System.Text.RegularExpressions.Match
-                    match in regex.Matches(input))
+            foreach (Match match in regex.Matches(input))
             {
                 joined = joined + match.Value + ResourceStrings2.LookupString(109515990);
             }
             // Drops the one character appended after the last match. No matches gives an empty
             // string.
             if (joined.Length > 0)
-                return joined.Substring(0, joined.Length - 1).ToString();
+                return joined.Substring(0, joined.Length - 1);
             else
                 return string.Empty;
         }
@@ -68,8 +66,7 @@ public sealed class SearchScraper
         public static string RemoveMatches(string input, string pattern)
         {
             Regex regex = new Regex(pattern);
-            foreach (
-                System.Text.RegularExpressions.Match match in regex.Matches(input))
+            foreach (Match match in regex.Matches(input))
             {
                 // Replace removes every occurrence of the matched text anywhere in the input, not
                 // only at the matched position.
@@ -82,7 +79,7 @@ public sealed class SearchScraper
         public static string StripMarkers(string the_string)
         {
             // Null and empty input both give an empty string.
-            if (the_string != string.Empty && (object)the_string != null)
+            if (the_string != string.Empty && the_string != null)
                 return the_string.Replace(ResourceStrings2.LookupString(109526234), string.Empty).Replace(ResourceStrings2.LookupString(109526245), string.Empty);
             else
                 return string.Empty;
@@ -100,7 +97,7 @@ public sealed class SearchScraper
         {
             // The result starts at the first start marker, includes it, and stops just before the
             // first end marker.
-            return input.Substring(input.IndexOf(start), Convert.ToInt32(input.IndexOf(end) - input.IndexOf(start)));
+            return input.Substring(input.IndexOf(start), input.IndexOf(end) - input.IndexOf(start));
         }
         #endregion
     }
