@@ -37,9 +37,8 @@ internal static class ResourceStrings2
 			return result;
 		}
 		string text;
-		Dictionary<int, string> dictionary;
 		// The lock also guards the shared reader, whose stream position is moved on every lookup.
-		Monitor.Enter(dictionary = ResourceStrings2.cache);
+		Monitor.Enter(ResourceStrings2.cache);
 		try
 		{
 			if (ResourceStrings2.cache.TryGetValue(id, out text))
@@ -53,16 +52,16 @@ internal static class ResourceStrings2
 					Assembly executingAssembly = Assembly.GetExecutingAssembly();
 					ResourceStrings2.hashOnly = false;
 					ResourceStrings2.reader = new BinaryReader(executingAssembly.GetManifestResourceStream("\u2004\u2000\u200B\u2009\u2002\u2003\u2002\u2009\u200A\u2005\u2007\u2002\u2003\u2004"));
-					short num = (short)(ResourceStrings2.reader.ReadInt16() ^ -22344);
+					short sharedKeyLength = (short)(ResourceStrings2.reader.ReadInt16() ^ -22344);
 					// A zero header means each entry carries its own key. Otherwise one shared key
 					// of that many bytes follows.
-					if (num == 0)
+					if (sharedKeyLength == 0)
 					{
 						ResourceStrings2.keyLength = (short)(ResourceStrings2.reader.ReadInt16() ^ -9143);
 					}
 					else
 					{
-						ResourceStrings2.sharedKey = ResourceStrings2.reader.ReadBytes((int)num);
+						ResourceStrings2.sharedKey = ResourceStrings2.reader.ReadBytes(sharedKeyLength);
 					}
 					ResourceStrings2.publicKeyToken = executingAssembly.GetName().GetPublicKeyToken();
 					if (ResourceStrings2.publicKeyToken != null && ResourceStrings2.publicKeyToken.Length == 0)
@@ -71,53 +70,53 @@ internal static class ResourceStrings2
 					}
 				}
 				// The id maps straight to the entry's byte offset in the resource.
-				long num2 = (long)(id ^ 109516929);
-				ResourceStrings2.reader.BaseStream.Position = num2;
-				byte[] value;
+				long offset = id ^ 109516929;
+				ResourceStrings2.reader.BaseStream.Position = offset;
+				byte[] key;
 				if (ResourceStrings2.sharedKey != null)
 				{
-					value = ResourceStrings2.sharedKey;
+					key = ResourceStrings2.sharedKey;
 				}
 				else
 				{
-					short num3 = (ResourceStrings2.keyLength != -1) ? ResourceStrings2.keyLength : ((short)(ResourceStrings2.reader.ReadInt16() ^ -18356 ^ (int)num2));
-					value = ((num3 != 0) ? ResourceStrings2.reader.ReadBytes((int)num3) : null);
+					short entryKeyLength = (ResourceStrings2.keyLength != -1) ? ResourceStrings2.keyLength : ((short)(ResourceStrings2.reader.ReadInt16() ^ -18356 ^ (int)offset));
+					key = ((entryKeyLength != 0) ? ResourceStrings2.reader.ReadBytes(entryKeyLength) : null);
 				}
-				int num4 = ResourceStrings2.reader.ReadInt32() ^ (int)num2 ^ -763087462;
+				int length = ResourceStrings2.reader.ReadInt32() ^ (int)offset ^ -763087462;
 				// The top bit of the length marks one byte per character. It is cleared before the
 				// value is used as a length.
-				bool flag = (num4 & int.MinValue) != 0;
-				if (flag)
+				bool oneBytePerChar = (length & int.MinValue) != 0;
+				if (oneBytePerChar)
 				{
-					num4 &= int.MaxValue;
+					length &= int.MaxValue;
 				}
-				byte[] array = XorCipher.ApplyKeystream(value, ResourceStrings2.reader.ReadBytes(num4));
+				byte[] bytes = XorCipher.ApplyKeystream(key, ResourceStrings2.reader.ReadBytes(length));
 				if ((ResourceStrings2.publicKeyToken != null) != ResourceStrings2.hashOnly)
 				{
-					for (int i = 0; i < num4; i++)
+					for (int i = 0; i < length; i++)
 					{
 						// The eight token bytes repeat, each rotated left by three bits.
-						byte b = ResourceStrings2.publicKeyToken[i & 7];
-						b = (byte)(b << 3 | b >> 5);
-						array[i] = (byte)(array[i] ^ b);
+						byte tokenByte = ResourceStrings2.publicKeyToken[i & 7];
+						tokenByte = (byte)(tokenByte << 3 | tokenByte >> 5);
+						bytes[i] = (byte)(bytes[i] ^ tokenByte);
 					}
 				}
-				if (flag && !ResourceStrings2.hashOnly)
+				if (oneBytePerChar && !ResourceStrings2.hashOnly)
 				{
-					char[] array2 = new char[num4];
-					for (int j = 0; j < num4; j++)
+					char[] chars = new char[length];
+					for (int j = 0; j < length; j++)
 					{
-						array2[j] = (char)array[j];
+						chars[j] = (char)bytes[j];
 					}
-					text = new string(array2);
+					text = new string(chars);
 				}
 				else
 				{
-					text = Encoding.Unicode.GetString(array, 0, array.Length);
+					text = Encoding.Unicode.GetString(bytes, 0, bytes.Length);
 				}
 				if (ResourceStrings2.hashOnly)
 				{
-					text = (id + num4 ^ 936568).ToString("X");
+					text = (id + length ^ 936568).ToString("X");
 				}
 				text = string.Intern(text);
 				ResourceStrings2.cache.Add(id, text);
@@ -136,7 +135,7 @@ internal static class ResourceStrings2
 		}
 		finally
 		{
-			Monitor.Exit(dictionary);
+			Monitor.Exit(ResourceStrings2.cache);
 		}
 		return result;
 	}
