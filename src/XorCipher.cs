@@ -5,24 +5,24 @@ internal static class XorCipher
 	/// </summary>
 	public static byte[] ApplyKeystream(byte[] key, byte[] data)
 	{
-		byte b = key[1];
-		int num = data.Length;
-		byte b2 = (byte)(num + 11 ^ b + 7);
-		uint num2 = (key[0] | (uint)key[2] << 8) + ((uint)b2 << 3);
-		ushort num3 = 0;
-		for (int i = 0; i < num; i++)
+		byte keyByte = key[1];
+		int length = data.Length;
+		byte previousByte = (byte)(length + 11 ^ keyByte + 7);
+		uint state = (key[0] | (uint)key[2] << 8) + ((uint)previousByte << 3);
+		ushort randomBits = 0;
+		for (int i = 0; i < length; i++)
 		{
 			if ((i & 1) == 0)
 			{
 				// One generator step supplies two bytes: the low byte first, then the high byte.
-				num2 = num2 * 214013u + 2531011u;
-				num3 = (ushort)(num2 >> 16);
+				state = state * 214013u + 2531011u;
+				randomBits = (ushort)(state >> 16);
 			}
-			byte b3 = (byte)num3;
-			num3 >>= 8;
-			byte b4 = data[i];
-			data[i] = (byte)(b4 ^ b ^ b2 + 3 ^ b3);
-			b2 = b4;
+			byte keystreamByte = (byte)randomBits;
+			randomBits >>= 8;
+			byte dataByte = data[i];
+			data[i] = (byte)(dataByte ^ keyByte ^ previousByte + 3 ^ keystreamByte);
+			previousByte = dataByte;
 		}
 		return data;
 	}
